@@ -29,9 +29,8 @@ namespace SSRSSubscriptionTool.My {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.SettingsManageabilityAttribute(global::System.Configuration.SettingsManageability.Applications)]
         [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/ReportServer/ReportService2010.asmx")]
-        [global::System.Configuration.ReadOnlyAttribute(true)]
+        [global::System.ComponentModel.ReadOnlyAttribute(true)]
         public string ConsoleApplication1_ReportService2010_ReportingService2010 {
             get {
                 return ((string)(this["ConsoleApplication1_ReportService2010_ReportingService2010"]));
