@@ -1140,6 +1140,19 @@ namespace SSRSSubscriptionTool
         {
         }
 
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            var ssrs = new SSRSSubscriptionTool.ReportService2010.ReportingService2010();
+            ssrs.Url = Strings.Trim(My.MySettingsProperty.Settings.ConsoleApplication1_ReportService2010_ReportingService2010);
+            ssrs.Credentials = System.Net.CredentialCache.DefaultCredentials;
+            Folder.Items.Add("/");
+            foreach (var Item in ssrs.ListChildren("/", true))
+            {
+                if (Item.TypeName == "Folder")
+                    Folder.Items.Add(Item.Path);
+            }
+        }
+
         private void Button2_Click(object sender, EventArgs e)
         {
             string RptParameters;
