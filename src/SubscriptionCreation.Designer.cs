@@ -1160,7 +1160,10 @@ namespace SSRSSubscriptionTool
             RptParameters = "<ScheduleDefinition>" + "   <StartDateTime>" + StartDate.Value.ToString("yyyy-MM-dd") + "T" + StartTime.Value.ToString("HH:mm") + ":00$TZOffSet</StartDateTime>" + "   <WeeklyRecurrence>" + "      <WeeksInterval>1</WeeksInterval>" + "      <DaysOfWeek>" + "         <Monday>" + Monday.Checked + "</Monday>" + "         <Tuesday>" + Tuesday.Checked + "</Tuesday>" + "         <Wednesday>" + Wednesday.Checked + "</Wednesday>" + "         <Thursday>" + Thursday.Checked + "</Thursday>" + "         <Friday>" + Friday.Checked + "</Friday>" + "         <Saturday>" + Saturday.Checked + "</Saturday>" + "         <Sunday>" + Sunday.Checked + "</Sunday>" + "      </DaysOfWeek>" + "   </WeeklyRecurrence>" + "</ScheduleDefinition>";
             object argselectedItem = ReportListCombo.SelectedItem;
             sGuid = (object[])NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(argselectedItem), null, "split", new object[] { "," }, null, null, null);
-            Subscriptions.ExcelReportSubscription(RptParameters, Conversions.ToString(sGuid[0]), EmailList.Text, Desc.Text, Conversions.ToString(sGuid[1]), Conversions.ToString(IncludeReport.Checked), Conversions.ToString(IncludeLink.Checked), RenderFormat.Text, Priority.Text);
+            if (EmailList.Text.EndsWith(".csv", StringComparison.OrdinalIgnoreCase))
+                Subscriptions.ReportSubscription(RptParameters, Conversions.ToString(sGuid[0]), EmailList.Text, Desc.Text, Conversions.ToString(sGuid[1]), Conversions.ToString(IncludeReport.Checked), Conversions.ToString(IncludeLink.Checked), RenderFormat.Text, Priority.Text);
+            else
+                Subscriptions.ExcelReportSubscription(RptParameters, Conversions.ToString(sGuid[0]), EmailList.Text, Desc.Text, Conversions.ToString(sGuid[1]), Conversions.ToString(IncludeReport.Checked), Conversions.ToString(IncludeLink.Checked), RenderFormat.Text, Priority.Text);
         }
 
         private void Label1_Click(object sender, EventArgs e)
