@@ -10,9 +10,9 @@ using OfficeOpenXml.Table;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    public enum XlListObjectSourceType { xlSrcExternal = 0, xlSrcRange = 1, xlSrcXml = 2, xlSrcQuery = 3, xlSrcModel = 4 }
+    public enum XlListObjectSourceType { xlSrcRange = 1 }
 
-    public enum XlYesNoGuess { xlGuess = 0, xlYes = 1, xlNo = 2 }
+    public enum XlYesNoGuess { xlYes = 1, xlNo = 2 }
 
     [ComVisible(true), ProgId("Excel.Application")]
     public class Application
