@@ -1159,6 +1159,11 @@ namespace SSRSSubscriptionTool
             object[] sGuid;
             RptParameters = "<ScheduleDefinition>" + "   <StartDateTime>" + StartDate.Value.ToString("yyyy-MM-dd") + "T" + StartTime.Value.ToString("HH:mm") + ":00$TZOffSet</StartDateTime>" + "   <WeeklyRecurrence>" + "      <WeeksInterval>1</WeeksInterval>" + "      <DaysOfWeek>" + "         <Monday>" + Monday.Checked + "</Monday>" + "         <Tuesday>" + Tuesday.Checked + "</Tuesday>" + "         <Wednesday>" + Wednesday.Checked + "</Wednesday>" + "         <Thursday>" + Thursday.Checked + "</Thursday>" + "         <Friday>" + Friday.Checked + "</Friday>" + "         <Saturday>" + Saturday.Checked + "</Saturday>" + "         <Sunday>" + Sunday.Checked + "</Sunday>" + "      </DaysOfWeek>" + "   </WeeklyRecurrence>" + "</ScheduleDefinition>";
             object argselectedItem = ReportListCombo.SelectedItem;
+            if (argselectedItem is null)
+            {
+                Interaction.MsgBox("Choose a report first.", MsgBoxStyle.OkOnly, null);
+                return;
+            }
             sGuid = (object[])NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(argselectedItem), null, "split", new object[] { "," }, null, null, null);
             if (EmailList.Text.EndsWith(".csv", StringComparison.OrdinalIgnoreCase))
                 Subscriptions.ReportSubscription(RptParameters, Conversions.ToString(sGuid[0]), EmailList.Text, Desc.Text, Conversions.ToString(sGuid[1]), Conversions.ToString(IncludeReport.Checked), Conversions.ToString(IncludeLink.Checked), RenderFormat.Text, Priority.Text);
@@ -1187,6 +1192,10 @@ namespace SSRSSubscriptionTool
             SSRSSubscriptionTool.ReportService2010.DataSourceCredentials[] Credentials;
             int RowNumber;
             object argselectedItem = ReportListCombo.SelectedItem;
+            if (argselectedItem is null)
+            {
+                return;
+            }
             sGuid = (object[])NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(argselectedItem), null, "split", new object[] { "," }, null, null, null);
             Desc.Text = Strings.Trim(Conversions.ToString(sGuid[0]));
             var ssrs = new SSRSSubscriptionTool.ReportService2010.ReportingService2010();

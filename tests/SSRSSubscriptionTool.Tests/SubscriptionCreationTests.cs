@@ -218,6 +218,10 @@ namespace SSRSSubscriptionTool.Tests
         {
             string list = Path.Combine(Folder, "list.CSV");
             File.WriteAllLines(list, new[] { Header, TeamA, TeamB }.Select(row => string.Join(",", row)));
+            // Before a report is chosen, it sends nothing.
+            Window.EmailList.Text = list;
+            WithDialogs(Window, Accept, Window.Button2.PerformClick);
+            Assert.Empty(Fixture.Server.Subscriptions);
             Execute(list);
             AssertSubscriptions();
         }
