@@ -1268,6 +1268,10 @@ namespace SSRSSubscriptionTool
                 xlTest = SaveFileDialog1.FileName;
                 EmailList.Text = SaveFileDialog1.FileName;
             }
+            else
+            {
+                return;
+            }
 
             xlApp = (Microsoft.Office.Interop.Excel.Application)Interaction.CreateObject("Excel.Application");
             xlApp.Visible = true;

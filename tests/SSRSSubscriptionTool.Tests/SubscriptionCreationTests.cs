@@ -176,6 +176,12 @@ namespace SSRSSubscriptionTool.Tests
         public void CreateExcelTemplateSavesTheReportsColumnsAndASampleRow()
         {
             ChooseReport("/Sales", "Monthly Sales");
+            // Cancelled, it leaves the list picked with Browse as it is.
+            string picked = Path.Combine(Folder, "list.csv");
+            File.WriteAllText(picked, "TO\n");
+            Window.EmailList.Text = picked;
+            WithDialogs(Window, dialog => Controls(dialog).OfType<Button>().First(button => button.Text == "Cancel").PerformClick(), Window.CreateXLSTemplate.PerformClick);
+            Assert.Equal("TO\n", File.ReadAllText(picked));
             Window.SaveFileDialog1.InitialDirectory = Folder;
             WithDialogs(Window, Accept, Window.CreateXLSTemplate.PerformClick);
             Assert.Equal(Path.Combine(Folder, "Monthly Sales.xlsx"), Window.EmailList.Text);
