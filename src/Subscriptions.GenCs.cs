@@ -175,6 +175,7 @@ namespace SSRSSubscriptionTool
             int row;
             bool isKeyFound;
             bool isMultiKeyFound;
+            bool isRowEmpty;
             string SubjectLine;
             ReportingService2010 rs;
             ParameterValue[] dataRetrievalParams;
@@ -229,6 +230,7 @@ namespace SSRSSubscriptionTool
                 vInput = 0;
                 isKeyFound = false;
                 isMultiKeyFound = false;
+                isRowEmpty = true;
                 if (row > 1)
                 {
                     foreach (dynamic column in xlSheet.Columns)
@@ -237,6 +239,10 @@ namespace SSRSSubscriptionTool
                         if (Information.IsNothing(i_key))
                         {
                             break;
+                        }
+                        if (!Information.IsNothing(column.Rows[row].Value))
+                        {
+                            isRowEmpty = false;
                         }
                         extensionParams[J] = new ParameterValue();
 
@@ -324,7 +330,7 @@ namespace SSRSSubscriptionTool
                     extensionSettings.ParameterValues = extensionParams;
                     extensionSettings.Extension = "Report Server Email";
                     split = ReportName.Replace(".rdl", "");
-                    if (isMultiKeyFound)
+                    if (isMultiKeyFound || isRowEmpty)
                     {
                         Interaction.MsgBox("Done...", MsgBoxStyle.OkOnly, null);
                         return;

@@ -209,6 +209,11 @@ namespace SSRSSubscriptionTool.Tests
         {
             Execute(Workbook(Header, TeamA, TeamB, new string[0], TeamA));
             AssertSubscriptions();
+            // With TO as its only key column, too; should it go on past the empty row, the server is stopped after 20 s.
+            Fixture.Server.Subscriptions.Clear();
+            using (new System.Threading.Timer(state => Fixture.Server.Stop(), null, 20000, System.Threading.Timeout.Infinite))
+                Execute(Workbook(new[] { "TO", "RequiredParameterValue:Region" }, new[] { "a@team.example", "North" }, new string[0], TeamB));
+            Assert.Equal(new[] { "a@team.example" }, Fixture.Server.Subscriptions.Select(s => s.ExtensionParameters["TO"]));
         }
 
         [Fact]
