@@ -57,6 +57,7 @@ namespace SSRSSubscriptionTool
                 Item.ItemArray = line.Split(',');
                 dt.Rows.Add(Item);
             }
+            Input.Close();
 
             dtIndex = 0L;
             foreach (DataColumn column in dt.Columns)
@@ -96,12 +97,12 @@ namespace SSRSSubscriptionTool
                         K = i_key.Split(':');
                         dataRetrievalParams[vInput] = new ParameterValue();
                         dataRetrievalParams[vInput].Name = K[1];
-                        dataRetrievalParams[vInput].Value = Conversions.ToString(Item_mod[column]);
+                        dataRetrievalParams[vInput].Value = Convert.ToString(Item_mod[column]);
                         vInput = checked(vInput + 1);
                     }
                     else if (i_key == "TimeZoneOffSet")
                     {
-                        TimeZone = Conversions.ToString(Item_mod[column]);
+                        TimeZone = Convert.ToString(Item_mod[column]);
                     }
                     else if (i_key == "DiscPrefix")
                     {
@@ -111,7 +112,7 @@ namespace SSRSSubscriptionTool
                     {
                         extensionParams[J] = new ParameterValue();
                         extensionParams[J].Name = column.ColumnName;
-                        extensionParams[J].Value = Conversions.ToString(Item_mod[column]);
+                        extensionParams[J].Value = Convert.ToString(Item_mod[column]);
                         J = checked(J + 1);
                     }
                 }

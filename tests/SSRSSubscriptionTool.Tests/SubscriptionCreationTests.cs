@@ -228,7 +228,8 @@ namespace SSRSSubscriptionTool.Tests
         public void ExecuteWithACsvListCreatesASubscriptionPerLine()
         {
             string list = Path.Combine(Folder, "list.CSV");
-            File.WriteAllLines(list, new[] { Header, TeamA, TeamB }.Select(row => string.Join(",", row)));
+            // Team B's line leaves off its empty last value.
+            File.WriteAllLines(list, new[] { Header, TeamA, TeamB }.Select(row => string.Join(",", row).TrimEnd(',')));
             // Before a report is chosen, it sends nothing.
             Window.EmailList.Text = list;
             WithDialogs(Window, Accept, Window.Button2.PerformClick);
