@@ -1155,20 +1155,20 @@ namespace SSRSSubscriptionTool
 
         private void Button2_Click(object sender, EventArgs e)
         {
-            string RptParameters;
-            object[] sGuid;
-            RptParameters = "<ScheduleDefinition>" + "   <StartDateTime>" + StartDate.Value.ToString("yyyy-MM-dd") + "T" + StartTime.Value.ToString("HH:mm") + ":00$TZOffSet</StartDateTime>" + "   <WeeklyRecurrence>" + "      <WeeksInterval>1</WeeksInterval>" + "      <DaysOfWeek>" + "         <Monday>" + Monday.Checked + "</Monday>" + "         <Tuesday>" + Tuesday.Checked + "</Tuesday>" + "         <Wednesday>" + Wednesday.Checked + "</Wednesday>" + "         <Thursday>" + Thursday.Checked + "</Thursday>" + "         <Friday>" + Friday.Checked + "</Friday>" + "         <Saturday>" + Saturday.Checked + "</Saturday>" + "         <Sunday>" + Sunday.Checked + "</Sunday>" + "      </DaysOfWeek>" + "   </WeeklyRecurrence>" + "</ScheduleDefinition>";
-            object argselectedItem = ReportListCombo.SelectedItem;
-            if (argselectedItem is null)
+            string ScheduleXml;
+            object[] ReportNameAndPath;
+            ScheduleXml = "<ScheduleDefinition>" + "   <StartDateTime>" + StartDate.Value.ToString("yyyy-MM-dd") + "T" + StartTime.Value.ToString("HH:mm") + ":00$TZOffSet</StartDateTime>" + "   <WeeklyRecurrence>" + "      <WeeksInterval>1</WeeksInterval>" + "      <DaysOfWeek>" + "         <Monday>" + Monday.Checked + "</Monday>" + "         <Tuesday>" + Tuesday.Checked + "</Tuesday>" + "         <Wednesday>" + Wednesday.Checked + "</Wednesday>" + "         <Thursday>" + Thursday.Checked + "</Thursday>" + "         <Friday>" + Friday.Checked + "</Friday>" + "         <Saturday>" + Saturday.Checked + "</Saturday>" + "         <Sunday>" + Sunday.Checked + "</Sunday>" + "      </DaysOfWeek>" + "   </WeeklyRecurrence>" + "</ScheduleDefinition>";
+            object selectedItem = ReportListCombo.SelectedItem;
+            if (selectedItem is null)
             {
                 Interaction.MsgBox("Choose a report first.", MsgBoxStyle.OkOnly, null);
                 return;
             }
-            sGuid = (object[])NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(argselectedItem), null, "split", new object[] { "," }, null, null, null);
+            ReportNameAndPath = (object[])NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(selectedItem), null, "split", new object[] { "," }, null, null, null);
             if (EmailList.Text.EndsWith(".csv", StringComparison.OrdinalIgnoreCase))
-                Subscriptions.ReportSubscription(RptParameters, Conversions.ToString(sGuid[0]), EmailList.Text, Desc.Text, Conversions.ToString(sGuid[1]), Conversions.ToString(IncludeReport.Checked), Conversions.ToString(IncludeLink.Checked), RenderFormat.Text, Priority.Text);
+                Subscriptions.ReportSubscription(ScheduleXml, Conversions.ToString(ReportNameAndPath[0]), EmailList.Text, Desc.Text, Conversions.ToString(ReportNameAndPath[1]), Conversions.ToString(IncludeReport.Checked), Conversions.ToString(IncludeLink.Checked), RenderFormat.Text, Priority.Text);
             else
-                Subscriptions.ExcelReportSubscription(RptParameters, Conversions.ToString(sGuid[0]), EmailList.Text, Desc.Text, Conversions.ToString(sGuid[1]), Conversions.ToString(IncludeReport.Checked), Conversions.ToString(IncludeLink.Checked), RenderFormat.Text, Priority.Text);
+                Subscriptions.ExcelReportSubscription(ScheduleXml, Conversions.ToString(ReportNameAndPath[0]), EmailList.Text, Desc.Text, Conversions.ToString(ReportNameAndPath[1]), Conversions.ToString(IncludeReport.Checked), Conversions.ToString(IncludeLink.Checked), RenderFormat.Text, Priority.Text);
         }
 
         private void Label1_Click(object sender, EventArgs e)
@@ -1185,23 +1185,23 @@ namespace SSRSSubscriptionTool
 
         private void ReportListCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            object[] sGuid;
+            object[] ReportNameAndPath;
             bool forRendering;
             string historyID;
             SSRSSubscriptionTool.ReportService2010.ParameterValue[] values;
             SSRSSubscriptionTool.ReportService2010.DataSourceCredentials[] Credentials;
             int RowNumber;
-            object argselectedItem = ReportListCombo.SelectedItem;
-            if (argselectedItem is null)
+            object selectedItem = ReportListCombo.SelectedItem;
+            if (selectedItem is null)
             {
                 return;
             }
-            sGuid = (object[])NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(argselectedItem), null, "split", new object[] { "," }, null, null, null);
-            Desc.Text = Strings.Trim(Conversions.ToString(sGuid[0]));
+            ReportNameAndPath = (object[])NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(selectedItem), null, "split", new object[] { "," }, null, null, null);
+            Desc.Text = Strings.Trim(Conversions.ToString(ReportNameAndPath[0]));
             var ssrs = new SSRSSubscriptionTool.ReportService2010.ReportingService2010();
             ssrs.Url = Strings.Trim(My.MySettingsProperty.Settings.ConsoleApplication1_ReportService2010_ReportingService2010);
             ssrs.Credentials = System.Net.CredentialCache.DefaultCredentials;
-            string report = Strings.Replace(Strings.Trim(Conversions.ToString(sGuid[1])), ".rdl", "", 1, -1, CompareMethod.Binary);
+            string report = Strings.Replace(Strings.Trim(Conversions.ToString(ReportNameAndPath[1])), ".rdl", "", 1, -1, CompareMethod.Binary);
             forRendering = false;
             historyID = default;
             values = default;
@@ -1351,18 +1351,18 @@ namespace SSRSSubscriptionTool
         // 1 = A, 2 = B, 3 = C, ... 26 = Z, 27 = AA, 28 = AB, ... 256 = IV, 257 = IW, ... 16384 = XFD.
         private string ColumnIndexToColumnLetter(int colIndex)
         {
-            string _ColumnIndexToColumnLetter;
+            string ColumnLetter;
             int div = colIndex;
-            _ColumnIndexToColumnLetter = string.Empty;
+            ColumnLetter = string.Empty;
             int mod = 0;
             while (div > 0)
             {
                 mod = (div - 1) % 26;
-                _ColumnIndexToColumnLetter = Conversions.ToString(Strings.Chr(65 + mod)) + _ColumnIndexToColumnLetter;
+                ColumnLetter = Conversions.ToString(Strings.Chr(65 + mod)) + ColumnLetter;
                 div = (int)((div - mod) / 26d);
             }
 
-            return _ColumnIndexToColumnLetter;
+            return ColumnLetter;
         }
     }
 }

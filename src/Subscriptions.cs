@@ -40,7 +40,7 @@ namespace SSRSSubscriptionTool
             string[] strSplit;
             ExtensionSettings extensionSettings;
             string dSched;
-            string split;
+            string ItemPath;
             strSplit = line.Split(',');
             dt = new DataTable();
             UBound = -1L;
@@ -84,7 +84,7 @@ namespace SSRSSubscriptionTool
             }
 
             TimeZone = "+00:00";
-            foreach (DataRow Item_mod in dt.Rows)
+            foreach (DataRow Item in dt.Rows)
             {
                 J = 0;
                 vInput = 0;
@@ -97,22 +97,22 @@ namespace SSRSSubscriptionTool
                         K = i_key.Split(':');
                         dataRetrievalParams[vInput] = new ParameterValue();
                         dataRetrievalParams[vInput].Name = K[1];
-                        dataRetrievalParams[vInput].Value = Convert.ToString(Item_mod[column]);
+                        dataRetrievalParams[vInput].Value = Convert.ToString(Item[column]);
                         vInput = checked(vInput + 1);
                     }
                     else if (i_key == "TimeZoneOffSet")
                     {
-                        TimeZone = Convert.ToString(Item_mod[column]);
+                        TimeZone = Convert.ToString(Item[column]);
                     }
                     else if (i_key == "DiscPrefix")
                     {
-                        SubjectLine = Convert.ToString(Item_mod[column]) + " " + ShortDesc;
+                        SubjectLine = Convert.ToString(Item[column]) + " " + ShortDesc;
                     }
                     else if (i_key == "TO")
                     {
                         extensionParams[J] = new ParameterValue();
                         extensionParams[J].Name = column.ColumnName;
-                        extensionParams[J].Value = Convert.ToString(Item_mod[column]);
+                        extensionParams[J].Value = Convert.ToString(Item[column]);
                         J = checked(J + 1);
                     }
                 }
@@ -146,16 +146,16 @@ namespace SSRSSubscriptionTool
                 extensionSettings = new ExtensionSettings();
                 extensionSettings.ParameterValues = extensionParams;
                 extensionSettings.Extension = "Report Server Email";
-                split = ReportName.Replace(".rdl", "");
+                ItemPath = ReportName.Replace(".rdl", "");
                 try
                 {
                     if (UBound > -1L)
                     {
-                        rs.CreateSubscription(split, extensionSettings, SubjectLine, Account, dSched, dataRetrievalParams);
+                        rs.CreateSubscription(ItemPath, extensionSettings, SubjectLine, Account, dSched, dataRetrievalParams);
                     }
                     else
                     {
-                        rs.CreateSubscription(split, extensionSettings, SubjectLine, Account, dSched, null);
+                        rs.CreateSubscription(ItemPath, extensionSettings, SubjectLine, Account, dSched, null);
                     }
                 }
                 catch (SoapException ex)
@@ -185,7 +185,7 @@ namespace SSRSSubscriptionTool
             string TimeZone;
             ExtensionSettings extensionSettings;
             string dSched;
-            string split;
+            string ItemPath;
 
             Excel.Application xlApp;
             Excel.Workbook xlWB;
@@ -225,7 +225,7 @@ namespace SSRSSubscriptionTool
             {
                 dataRetrievalParams = new ParameterValue[checked((int)UBound + 1)];
             }
-            foreach (dynamic S_key in xlSheet.Rows)
+            foreach (dynamic xlRow in xlSheet.Rows)
             {
                 J = 0;
                 vInput = 0;
@@ -330,7 +330,7 @@ namespace SSRSSubscriptionTool
                     extensionSettings = new ExtensionSettings();
                     extensionSettings.ParameterValues = extensionParams;
                     extensionSettings.Extension = "Report Server Email";
-                    split = ReportName.Replace(".rdl", "");
+                    ItemPath = ReportName.Replace(".rdl", "");
                     if (isMultiKeyFound || isRowEmpty)
                     {
                         Interaction.MsgBox("Done...", MsgBoxStyle.OkOnly, null);
@@ -340,11 +340,11 @@ namespace SSRSSubscriptionTool
                     {
                         if (UBound > -1L)
                         {
-                            rs.CreateSubscription(split, extensionSettings, SubjectLine, Account, dSched, dataRetrievalParams);
+                            rs.CreateSubscription(ItemPath, extensionSettings, SubjectLine, Account, dSched, dataRetrievalParams);
                         }
                         else
                         {
-                            rs.CreateSubscription(split, extensionSettings, SubjectLine, Account, dSched, null);
+                            rs.CreateSubscription(ItemPath, extensionSettings, SubjectLine, Account, dSched, null);
                         }
                     }
                     catch (SoapException ex)
