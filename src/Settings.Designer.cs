@@ -90,7 +90,7 @@ namespace SSRSSubscriptionTool
             // Settings
             // 
             AcceptButton = OK;
-            AutoScaleDimensions = new System.Drawing.SizeF((float)(6.0F), (float)(13.0F));
+            AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             CancelButton = Cancel;
             ClientSize = new System.Drawing.Size(531, 80);

@@ -512,7 +512,7 @@ namespace SSRSSubscriptionTool
             // 
             // SubscriptionCreation
             // 
-            AutoScaleDimensions = new System.Drawing.SizeF((float)(6.0F), (float)(13.0F));
+            AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(850, 460);
             Controls.Add(CreateXLSTemplate);
@@ -1164,7 +1164,7 @@ namespace SSRSSubscriptionTool
                 Interaction.MsgBox("Choose a report first.", MsgBoxStyle.OkOnly, null);
                 return;
             }
-            ReportNameAndPath = (object[])NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(selectedItem), null, "split", new object[] { "," }, null, null, null);
+            ReportNameAndPath = (object[])NewLateBinding.LateGet(selectedItem, null, "split", new object[] { "," }, null, null, null);
             if (EmailList.Text.EndsWith(".csv", StringComparison.OrdinalIgnoreCase))
                 Subscriptions.ReportSubscription(ScheduleXml, Conversions.ToString(ReportNameAndPath[0]), EmailList.Text, Desc.Text, Conversions.ToString(ReportNameAndPath[1]), Conversions.ToString(IncludeReport.Checked), Conversions.ToString(IncludeLink.Checked), RenderFormat.Text, Priority.Text);
             else
@@ -1196,7 +1196,7 @@ namespace SSRSSubscriptionTool
             {
                 return;
             }
-            ReportNameAndPath = (object[])NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(selectedItem), null, "split", new object[] { "," }, null, null, null);
+            ReportNameAndPath = (object[])NewLateBinding.LateGet(selectedItem, null, "split", new object[] { "," }, null, null, null);
             Desc.Text = Strings.Trim(Conversions.ToString(ReportNameAndPath[0]));
             var ssrs = new SSRSSubscriptionTool.ReportService2010.ReportingService2010();
             ssrs.Url = Strings.Trim(My.MySettingsProperty.Settings.ConsoleApplication1_ReportService2010_ReportingService2010);
@@ -1213,7 +1213,7 @@ namespace SSRSSubscriptionTool
             {
                 foreach (var Parms in ItemParameters)
                 {
-                    if (Parms.PromptUser == Conversions.ToBoolean("True"))
+                    if (Parms.PromptUser)
                     {
                         RowNumber = ParameterList.Rows.Add();
                         ParameterList.Rows[RowNumber].Cells[1].Value = Parms.Name;
@@ -1241,11 +1241,8 @@ namespace SSRSSubscriptionTool
             ReportListCombo.Items.Clear();
             foreach (object Item in (IEnumerable)Items)
             {
-                {
-                    var withBlock = Item;
-                    if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(withBlock, null, "TypeName", new object[] { }, null, null, null), "Report", false))
-                        ReportListCombo.Items.Add(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(NewLateBinding.LateGet(withBlock, null, "Name", new object[] { }, null, null, null), " , "), NewLateBinding.LateGet(withBlock, null, "path", new object[] { }, null, null, null)), ".rdl"));
-                }
+                if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(Item, null, "TypeName", new object[] { }, null, null, null), "Report", false))
+                    ReportListCombo.Items.Add(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(NewLateBinding.LateGet(Item, null, "Name", new object[] { }, null, null, null), " , "), NewLateBinding.LateGet(Item, null, "path", new object[] { }, null, null, null)), ".rdl"));
             }
         }
 
@@ -1257,7 +1254,6 @@ namespace SSRSSubscriptionTool
 
         private void CreateXLSTemplate_Click(object sender, EventArgs e)
         {
-            object xlTest;
             Microsoft.Office.Interop.Excel.Application xlApp;
             Microsoft.Office.Interop.Excel.Worksheet xlSheet;
             Microsoft.Office.Interop.Excel.Workbook xlWB;
@@ -1265,7 +1261,6 @@ namespace SSRSSubscriptionTool
             SaveFileDialog1.FileName = newFileName;
             if (SaveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                xlTest = SaveFileDialog1.FileName;
                 EmailList.Text = SaveFileDialog1.FileName;
             }
             else
@@ -1342,7 +1337,7 @@ namespace SSRSSubscriptionTool
 
         public void FormatAsTable(Microsoft.Office.Interop.Excel.Range SourceRange, string TableName, string TableStyleName)
         {
-            SourceRange.Worksheet.ListObjects.Add(Microsoft.Office.Interop.Excel.XlListObjectSourceType.xlSrcRange, SourceRange, RuntimeHelpers.GetObjectValue(Type.Missing), Microsoft.Office.Interop.Excel.XlYesNoGuess.xlYes, RuntimeHelpers.GetObjectValue(Type.Missing)).Name = TableName;
+            SourceRange.Worksheet.ListObjects.Add(Microsoft.Office.Interop.Excel.XlListObjectSourceType.xlSrcRange, SourceRange, Type.Missing, Microsoft.Office.Interop.Excel.XlYesNoGuess.xlYes, Type.Missing).Name = TableName;
             SourceRange.Select();
             SourceRange.Worksheet.ListObjects[TableName].TableStyle = TableStyleName;
         }
@@ -1359,7 +1354,7 @@ namespace SSRSSubscriptionTool
             {
                 mod = (div - 1) % 26;
                 ColumnLetter = Conversions.ToString(Strings.Chr(65 + mod)) + ColumnLetter;
-                div = (int)((div - mod) / 26d);
+                div = (div - mod) / 26;
             }
 
             return ColumnLetter;

@@ -160,7 +160,7 @@ namespace SSRSSubscriptionTool
                 }
                 catch (SoapException ex)
                 {
-                    Console.WriteLine(ex.Detail.InnerXml.ToString());
+                    Console.WriteLine(ex.Detail.InnerXml);
                 }
             }
 
@@ -349,7 +349,7 @@ namespace SSRSSubscriptionTool
                     }
                     catch (SoapException ex)
                     {
-                        Console.WriteLine(ex.Detail.InnerXml.ToString());
+                        Console.WriteLine(ex.Detail.InnerXml);
                     }
                 }
                 row = checked(row + 1);
